@@ -1,0 +1,44 @@
+using UnityEngine;
+
+public class TextClonMate : MonoBehaviour
+{
+    public GameObject InPos;
+    public GameObject OBJ;
+    public Rigidbody kinmtc;
+    bool durum = true;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+    private void OnTriggerEnter(Collider other) {
+        if (other.tag == "Player" && durum)
+        {
+            // Switching isKinematic on and then off in the same call leaves the body
+            // non-kinematic.
+            kinmtc.isKinematic = true;
+            kinmtc.isKinematic = false;
+            // Guards against a double spawn, so OBJ is created at most once from either the
+            // trigger or the collision.
+            durum = false;
+            Instantiate(OBJ,InPos.transform.position,Quaternion.identity);
+        }
+        
+    }
+    private void OnCollisionEnter(Collision other) {
+        if (other.gameObject.tag == "Player" && durum)
+        {
+            kinmtc.isKinematic = true;
+            kinmtc.isKinematic = false;
+            durum = false;
+            Instantiate(OBJ, InPos.transform.position, Quaternion.identity);
+        }
+    }
+}
