@@ -48,8 +48,8 @@ public class HealtUp : MonoBehaviour
                 {
                     // Adds lives for the time already spent on the current countdown plus the time
                     // away. For example, with timer 100 and 1000 seconds away, (1000+500)/600 =
-                    // 2.5, and Convert.ToInt32 rounds that to 2.
-                    PlayerPrefs.SetInt("CanSayaci", PlayerPrefs.GetInt("CanSayaci")+System.Convert.ToInt32((saniyeGecen+(600-timer))/600));
+                    // 2.5, of which only the 2 whole lives are added.
+                    PlayerPrefs.SetInt("CanSayaci", PlayerPrefs.GetInt("CanSayaci")+(int)((saniyeGecen+(600-timer))/600));
                     // The remainder becomes the new countdown. In the same example, 1500 % 600 =
                     // 300, so timer = 300.
                     timer = 600 - ((saniyeGecen+(600-timer))%600);

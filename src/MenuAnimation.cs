@@ -5,7 +5,7 @@ public class MenuAnimation : MonoBehaviour
     public GameObject Pointer;
 
     public GameObject block;
-    int gecenZaman;
+    float gecenZaman;
     // Start is called before the first frame update
     void Start()
     {
@@ -15,13 +15,12 @@ public class MenuAnimation : MonoBehaviour
 
     void FixedUpdate()
     {
-        // gecenZaman is an int, so Time.time + 0.6 is rounded to a whole second. Spawns therefore
-        // happen about once per second, not every 0.6 seconds.
+        // Spawns a block every 0.6 seconds at a random child of Pointer.
         if (gecenZaman <= Time.time)
         {
             Instantiate(block, Pointer.transform.GetChild(Random.Range(0, Pointer.transform.childCount)).transform.position, Quaternion.identity);
             Debug.Log("aaaaaa");
-            gecenZaman = System.Convert.ToInt32(Time.time + 0.6f);
+            gecenZaman = Time.time + 0.6f;
         }
         
 
