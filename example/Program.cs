@@ -11,8 +11,9 @@ SceneManager.LoadScene("AnaMenu");
 var menu = new GameObject();
 var lives = NewUI<Text>();
 lives.text = "5"; // the lives that a first launch starts with
-Engine.SetField(menu.AddComponent<HealtUp>(), "CanTxt", lives);
-Engine.SetField(menu.GetComponent<HealtUp>(), "Sayac", NewUI<Text>());
+var health = menu.AddComponent<HealtUp>();
+Engine.SetField(health, "CanTxt", lives);
+Engine.SetField(health, "Sayac", NewUI<Text>());
 menu.AddComponent<TurnToMenu>().LoadingTxt = NewUI<Text>();
 RunFrames(10);
 menu.GetComponent<TurnToMenu>().getLv("1"); // the level 1 button's click

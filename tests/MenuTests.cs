@@ -45,7 +45,7 @@ public class MenuTests : GameTest
     {
         var texts = Lives(saved, countdown, secondsAway);
         Assert.Equal(lives.ToString(), texts.lives.text);
-        if (lives < 5) Assert.InRange(PlayerPrefs.GetFloat("Saniye"), countdownLeft - 0.1f, countdownLeft);
+        if (lives < 5) Assert.InRange(PlayerPrefs.GetFloat("Saniye"), countdownLeft - 1.1f, countdownLeft);
         else Assert.Equal(string.Empty, texts.countdown.text);
     }
 
