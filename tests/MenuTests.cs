@@ -16,9 +16,9 @@ public class MenuTests : GameTest
         PlayerPrefs.SetFloat("Saniye", countdown);
         PlayerPrefs.SetString("geldigimdekiZaman", DateTime.Now.AddSeconds(-secondsAway).ToString());
         var health = New<HealtUp>();
-        var texts = (New<Text>(), New<Text>());
-        Engine.SetField(health, "CanTxt", texts.Item1);
-        Engine.SetField(health, "Sayac", texts.Item2);
+        (Text lives, Text countdown) texts = (New<Text>(), New<Text>());
+        Engine.SetField(health, "CanTxt", texts.lives);
+        Engine.SetField(health, "Sayac", texts.countdown);
         Engine.Frame(0.02f);
         return texts;
     }
