@@ -20,9 +20,8 @@ public class LvDisable : MonoBehaviour
             CtGetMoney[i].gameObject.SetActive(false);
         }
         Levels[0].interactable = true;
-        // Unlocks the first "level" buttons. If "level" is larger than Levels.Length, this throws
-        // an IndexOutOfRangeException.
-        for (int i = 0; i < PlayerPrefs.GetInt("level"); i++)
+        // Unlocks the first "level" buttons, all of them once "level" is past the last one.
+        for (int i = 0; i < PlayerPrefs.GetInt("level") && i < Levels.Length; i++)
         {
             Levels[i].interactable = true;
             int tempI = i + 1;

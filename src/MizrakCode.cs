@@ -12,10 +12,10 @@ public class MizrakCode : MonoBehaviour
         resPos = transform.position;
     }
 
-    // Update is called once per frame
-    void Update()
+    // FixedUpdate is called once per physics step, and not while the time scale is 0
+    void FixedUpdate()
     {
-        // Moves hiz units per frame, so the speed depends on the frame rate.
+        // Moves hiz units per physics step, so the speed does not depend on the frame rate.
         transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z - hiz);
     }
     private void OnTriggerExit(Collider other) {

@@ -17,8 +17,7 @@ public class introcode1 : MonoBehaviour
 
 
     /// <summary>
-    /// Waits at most one second for the video to be prepared: the break leaves the loop after the
-    /// first wait, so playback may start before it is ready.
+    /// Waits, a second at a time, until the video is prepared, so playback starts only when it is ready.
     /// </summary>
     IEnumerator PlayVideo()
     {
@@ -27,11 +26,9 @@ public class introcode1 : MonoBehaviour
         while (!videoPlayer.isPrepared)
         {
             yield return waitForSeconds;
-            break;
         }
 
-        // The texture is assigned only after Prepare, so it may still be null here if the video is
-        // not ready.
+        // The texture is assigned only after Prepare, so it is set here once the video is ready.
         rawImage.texture = videoPlayer.texture;
         videoPlayer.Play();
         audioSource.Play();

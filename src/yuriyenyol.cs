@@ -7,12 +7,12 @@ public class YuriyenYol : MonoBehaviour
     public float target;
     private bool Yon = true;
 
-    private void Update()
+    private void FixedUpdate()
     {
 
         if (Yon)
         {
-            // Moves hiz units per frame between z = to and z = target, turning around at each end.
+            // Moves hiz units per physics step between z = to and z = target, turning around at each end.
             if (transform.position.z < target)
             {
                 transform.position = new Vector3(transform.position.x, (transform.position.y), (transform.position.z) + (hiz));

@@ -34,7 +34,7 @@ public class HazardTests : GameTest
     }
 
     [Fact]
-    public void TheSpearMovesBackAlongZAndReturnsWhenItLeavesTheBottom()
+    public void TheSpearMovesBackAlongZReturnsWhenItLeavesTheBottomAndStandsStillWhilePaused()
     {
         var spear = New<MizrakCode>();
         spear.transform.position = new Vector3(0, 0, 10);
@@ -44,6 +44,9 @@ public class HazardTests : GameTest
         Assert.Equal(7, spear.transform.position.z);
         spear.gameObject.SendMessage("OnTriggerExit", New<Collider>("Bottom"));
         Assert.Equal(new Vector3(0, 0, 10), spear.transform.position);
+        Time.timeScale = 0;
+        Run(0.06f);
+        Assert.Equal(10, spear.transform.position.z);
     }
 
     [Fact]
@@ -60,12 +63,15 @@ public class HazardTests : GameTest
     }
 
     [Fact]
-    public void ThePlatformGoesToItsTargetAndComesBack()
+    public void ThePlatformGoesToItsTargetAndComesBackAndStandsStillWhilePaused()
     {
         var platform = New<YuriyenYol>();
         (platform.hiz, platform.to, platform.target) = (1, 0, 3);
         var path = Enumerable.Range(0, 8).Select(_ => { Engine.Frame(0.02f); return platform.transform.position.z; });
         Assert.Equal(new float[] { 1, 2, 3, 2, 1, 0, 0, 1 }, path.ToArray());
+        Time.timeScale = 0;
+        Run(0.04f);
+        Assert.Equal(1, platform.transform.position.z);
     }
 
     [Fact]

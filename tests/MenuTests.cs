@@ -74,6 +74,8 @@ public class MenuTests : GameTest
 
         PlayerPrefs.SetInt("level", 0);
         Assert.Equal(new[] { true, false, false }, LevelSelect().Levels.Select(b => b.interactable));
+        PlayerPrefs.SetInt("level", 4); // the last level finished
+        Assert.Equal(new[] { true, true, true }, LevelSelect().Levels.Select(b => b.interactable));
     }
 
     [Theory]
@@ -194,7 +196,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void TheIntroLeadsFromTheSplashToTheMainMenuAndPlaysItsVideo()
+    public void TheIntroLeadsFromTheSplashToTheMainMenuAndPlaysItsVideoOncePrepared()
     {
         New<WeitSecond>().weritforsecond = 1;
         Run(0.9f);
@@ -203,15 +205,29 @@ public class MenuTests : GameTest
         Assert.Equal("Intro", ActiveScene());
 
         New<IntroExt>();
-        var intro = New<introcode1>();
-        (intro.rawImage, intro.videoPlayer, intro.audioSource) = (New<RawImage>(), New<VideoPlayer>(), New<AudioSource>());
-        Engine.Frame(0.02f);
+        var intro = Intro(0);
         Assert.True(intro.videoPlayer.isPlaying && intro.audioSource.isPlaying);
         Assert.Same(intro.videoPlayer.texture, intro.rawImage.texture);
         Run(1.8f);
         Assert.Equal("Intro", ActiveScene());
         Run(0.2f);
         Assert.Equal("AnaMenu", ActiveScene());
+
+        var slow = Intro(1.5f);
+        Run(1.1f);
+        Assert.False(slow.videoPlayer.isPlaying || slow.audioSource.isPlaying);
+        Run(1);
+        Assert.True(slow.videoPlayer.isPlaying && slow.audioSource.isPlaying);
+        Assert.NotNull(slow.rawImage.texture);
+    }
+
+    static introcode1 Intro(float preparingSeconds)
+    {
+        var intro = New<introcode1>();
+        (intro.rawImage, intro.videoPlayer, intro.audioSource) = (New<RawImage>(), New<VideoPlayer>(), New<AudioSource>());
+        intro.videoPlayer.preparingSeconds = preparingSeconds;
+        Engine.Frame(0.02f);
+        return intro;
     }
 
     [Fact]

@@ -70,17 +70,20 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.Video
 {
-    /// <summary>No video decoder here: Prepare makes it ready with a blank texture.</summary>
+    /// <summary>No video decoder here: Prepare gives a blank texture, ready once the host's preparingSeconds have passed.</summary>
     public class VideoPlayer : Component
     {
-        public bool isPrepared { get; private set; }
+        public float preparingSeconds;
+        Texture frame;
+        float preparedAt = float.MaxValue;
+        public bool isPrepared => Time.time >= preparedAt;
         public bool isPlaying { get; private set; }
-        public Texture texture { get; private set; }
+        public Texture texture => isPrepared ? frame : null;
 
         public void Prepare()
         {
-            texture = new Texture();
-            isPrepared = true;
+            frame = new Texture();
+            preparedAt = Time.time + preparingSeconds;
         }
 
         public void Play() => isPlaying = true;
