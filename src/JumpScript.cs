@@ -8,7 +8,7 @@ public class JumpScript : MonoBehaviour
     public int ZiplamaDegeri = 325;
     public AudioClip js;
 
-    private bool durum;
+    private bool grounded;
     // Start is called before the first frame update
     void Start()
     {
@@ -17,9 +17,9 @@ public class JumpScript : MonoBehaviour
     }
     public void jumper()
     {
-        // durum is set to true while touching anything not tagged "Point", and reset on any
+        // grounded is set to true while touching anything not tagged "Point", and reset on any
         // collision exit.
-        if(durum == true)
+        if(grounded == true)
         {
             deger = new Vector3(0, ZiplamaDegeri, 0);
             // A single AddForce call in the default Force mode, so ZiplamaDegeri sets how strong
@@ -43,13 +43,13 @@ public class JumpScript : MonoBehaviour
     {
         if (collision.collider.tag != "Point")
         {
-            durum = true;
+            grounded = true;
         }
     }
     private void OnCollisionExit(Collision collision)
     {
         // Any exit clears the flag, even while another contact is still held, until the next
         // OnCollisionStay sets it again.
-        durum = false;
+        grounded = false;
     }
 }

@@ -24,13 +24,13 @@ public class LvDisable : MonoBehaviour
         for (int i = 0; i < PlayerPrefs.GetInt("level") && i < Levels.Length; i++)
         {
             Levels[i].interactable = true;
-            int tempI = i + 1;
+            int levelNumber = i + 1;
             GetMoney[i].gameObject.SetActive(true);
             CtGetMoney[i].gameObject.SetActive(true);
             // Level keys are 1-based ("1", "2", ...), while the array indices are 0-based.
-            if(PlayerPrefs.GetInt(tempI.ToString()) != 0 || PlayerPrefs.GetInt(tempI.ToString() + " More") != 0)
+            if(PlayerPrefs.GetInt(levelNumber.ToString()) != 0 || PlayerPrefs.GetInt(levelNumber.ToString() + " More") != 0)
             {
-                GetMoney[i].text = PlayerPrefs.GetInt(tempI.ToString()).ToString();
+                GetMoney[i].text = PlayerPrefs.GetInt(levelNumber.ToString()).ToString();
             }
         }
         

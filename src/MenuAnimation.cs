@@ -5,7 +5,7 @@ public class MenuAnimation : MonoBehaviour
     public GameObject Pointer;
 
     public GameObject block;
-    float gecenZaman;
+    float nextSpawnTime;
     // Start is called before the first frame update
     void Start()
     {
@@ -16,11 +16,11 @@ public class MenuAnimation : MonoBehaviour
     void FixedUpdate()
     {
         // Spawns a block every 0.6 seconds at a random child of Pointer.
-        if (gecenZaman <= Time.time)
+        if (nextSpawnTime <= Time.time)
         {
             Instantiate(block, Pointer.transform.GetChild(Random.Range(0, Pointer.transform.childCount)).transform.position, Quaternion.identity);
             Debug.Log("aaaaaa");
-            gecenZaman = Time.time + 0.6f;
+            nextSpawnTime = Time.time + 0.6f;
         }
         
 

@@ -6,7 +6,7 @@ public class SoundScript : MonoBehaviour
 {
     public Button Sound;
     public Sprite on, off;
-    private bool durum;
+    private bool muted;
     public Text State;
     void Start()
     {
@@ -14,8 +14,8 @@ public class SoundScript : MonoBehaviour
         // A missing key reads as 0, so sound starts muted on first launch.
         if (PlayerPrefs.GetInt("stateSes") == 1) //Müzik actrıp kapatma Bölümü
         {
-            // durum is true when sound is off, so the next click turns it on.
-            durum = false;
+            // Sound is on, so the next click mutes it.
+            muted = false;
             Sound.image.overrideSprite = on;
             // AudioListener.volume is global, so this mutes or unmutes every source.
             AudioListener.volume = 1;
@@ -23,7 +23,7 @@ public class SoundScript : MonoBehaviour
         }
         else
         {
-            durum = true;
+            muted = true;
             Sound.image.overrideSprite = off;
             AudioListener.volume = 0;
             State.text = "Müzik Kapalı";
@@ -34,11 +34,11 @@ public class SoundScript : MonoBehaviour
     //Button Tıklaması Sonucunda  müzik Açıyoruz
     public void MusicOnOff() // Sesi Action True False Olarak Ayarlama
     { 
-        Debug.Log(durum);
-        if (durum)
+        Debug.Log(muted);
+        if (muted)
         {
              Debug.Log("MET-ON");
-             durum = false;
+             muted = false;
             Sound.image.overrideSprite = on;
             AudioListener.volume = 1;
             State.text = "Müzik Açık";
@@ -47,7 +47,7 @@ public class SoundScript : MonoBehaviour
         else
         {
             Debug.Log("MET-OFF");
-            durum = true;
+            muted = true;
             Sound.image.overrideSprite = off;
             AudioListener.volume = 0;
             PlayerPrefs.SetInt("stateSes", 0);

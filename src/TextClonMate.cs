@@ -5,7 +5,7 @@ public class TextClonMate : MonoBehaviour
     public GameObject InPos;
     public GameObject OBJ;
     public Rigidbody kinmtc;
-    bool durum = true;
+    bool canSpawn = true;
 
     // Start is called before the first frame update
     void Start()
@@ -19,7 +19,7 @@ public class TextClonMate : MonoBehaviour
         
     }
     private void OnTriggerEnter(Collider other) {
-        if (other.tag == "Player" && durum)
+        if (other.tag == "Player" && canSpawn)
         {
             // Switching isKinematic on and then off in the same call leaves the body
             // non-kinematic.
@@ -27,17 +27,17 @@ public class TextClonMate : MonoBehaviour
             kinmtc.isKinematic = false;
             // Guards against a double spawn, so OBJ is created at most once from either the
             // trigger or the collision.
-            durum = false;
+            canSpawn = false;
             Instantiate(OBJ,InPos.transform.position,Quaternion.identity);
         }
         
     }
     private void OnCollisionEnter(Collision other) {
-        if (other.gameObject.tag == "Player" && durum)
+        if (other.gameObject.tag == "Player" && canSpawn)
         {
             kinmtc.isKinematic = true;
             kinmtc.isKinematic = false;
-            durum = false;
+            canSpawn = false;
             Instantiate(OBJ, InPos.transform.position, Quaternion.identity);
         }
     }

@@ -8,7 +8,7 @@ public class TrambolinCode : MonoBehaviour
     int gecenZaman;
     public float ForgetSpeed = 150;
 
-    float zaman;
+    float trampolineHitTime;
     // Start is called before the first frame update
     void Start()
     {
@@ -28,7 +28,7 @@ public class TrambolinCode : MonoBehaviour
             deger = new Vector3(0 , TrambolinJump, ForgetSpeed);
             fizik = GetComponent<Rigidbody>();
             fizik.AddForce(deger);
-            zaman = Time.time;
+            trampolineHitTime = Time.time;
         }
 
     }
@@ -37,8 +37,8 @@ public class TrambolinCode : MonoBehaviour
         {
 
             // On a "Cataput", the force is repeated on every physics step once 1.5 s have passed
-            // since the last trampoline hit; zaman starts at 0.
-            if (zaman + 1.5f < Time.time) {
+            // since the last trampoline hit; trampolineHitTime starts at 0.
+            if (trampolineHitTime + 1.5f < Time.time) {
 
                 deger = new Vector3(0, TrambolinJump, ForgetSpeed);
                 fizik = GetComponent<Rigidbody>();
