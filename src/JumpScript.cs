@@ -4,7 +4,6 @@ public class JumpScript : MonoBehaviour
 {
     Rigidbody fizik;
     AudioSource JumpAudio;
-    Vector3 deger;
     public int ZiplamaDegeri = 325;
     public AudioClip js;
 
@@ -21,10 +20,9 @@ public class JumpScript : MonoBehaviour
         // collision exit.
         if(grounded == true)
         {
-            deger = new Vector3(0, ZiplamaDegeri, 0);
             // A single AddForce call in the default Force mode, so ZiplamaDegeri sets how strong
             // the jump is.
-            fizik.AddForce(deger);
+            fizik.AddForce(new Vector3(0, ZiplamaDegeri, 0));
             JumpAudio.clip = js;
             JumpAudio.Play();
         }

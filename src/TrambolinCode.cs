@@ -3,7 +3,6 @@ using UnityEngine;
 public class TrambolinCode : MonoBehaviour
 {
     Rigidbody fizik;
-    Vector3 deger;
     public float TrambolinJump;
     int gecenZaman;
     public float ForgetSpeed = 150;
@@ -25,9 +24,8 @@ public class TrambolinCode : MonoBehaviour
         {
 
             // Pushes up and forward along z in a single frame.
-            deger = new Vector3(0 , TrambolinJump, ForgetSpeed);
             fizik = GetComponent<Rigidbody>();
-            fizik.AddForce(deger);
+            fizik.AddForce(new Vector3(0, TrambolinJump, ForgetSpeed));
             trampolineHitTime = Time.time;
         }
 
@@ -40,9 +38,8 @@ public class TrambolinCode : MonoBehaviour
             // since the last trampoline hit; trampolineHitTime starts at 0.
             if (trampolineHitTime + 1.5f < Time.time) {
 
-                deger = new Vector3(0, TrambolinJump, ForgetSpeed);
                 fizik = GetComponent<Rigidbody>();
-                fizik.AddForce(deger);
+                fizik.AddForce(new Vector3(0, TrambolinJump, ForgetSpeed));
             }
         }
     }
