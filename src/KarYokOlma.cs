@@ -14,7 +14,7 @@ public class KarYokOlma : MonoBehaviour
         // Each instance removes itself 10 seconds after it starts.
         if (startTime + 10 < Time.time)
         {
-            Destroy(gameObject.transform.gameObject);
+            Destroy(gameObject);
         }
     }
 }

@@ -18,7 +18,7 @@ public class MenuAnimation : MonoBehaviour
         // Spawns a block every 0.6 seconds at a random child of Pointer.
         if (nextSpawnTime <= Time.time)
         {
-            Instantiate(block, Pointer.transform.GetChild(Random.Range(0, Pointer.transform.childCount)).transform.position, Quaternion.identity);
+            Instantiate(block, Pointer.transform.GetChild(Random.Range(0, Pointer.transform.childCount)).position, Quaternion.identity);
             Debug.Log("aaaaaa");
             nextSpawnTime = Time.time + 0.6f;
         }

@@ -15,7 +15,7 @@ public class YuriyenYol : MonoBehaviour
             // Moves hiz units per physics step between z = to and z = target, turning around at each end.
             if (transform.position.z < target)
             {
-                transform.position = new Vector3(transform.position.x, (transform.position.y), (transform.position.z) + (hiz));
+                transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + hiz);
             }
             else
             {
@@ -27,7 +27,7 @@ public class YuriyenYol : MonoBehaviour
         {
             if (transform.position.z > to)
             {
-                transform.position = new Vector3(transform.position.x, (transform.position.y), (transform.position.z) - (hiz));
+                transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z - hiz);
             }
             else
             {
