@@ -51,17 +51,17 @@ public class LevelUp : MonoBehaviour
             transform.gameObject.SetActive(false);
         // Points are the number of children the block has lost since Start, that is, the points
         // collected.
-        int tempPoint = blockStartCount - block.transform.childCount;
+        int collectedPoints = blockStartCount - block.transform.childCount;
         // "<scene>1" always stores the score from the last run.
-        PlayerPrefs.SetInt(SceneManager.GetActiveScene().name+"1", tempPoint);
+        PlayerPrefs.SetInt(SceneManager.GetActiveScene().name+"1", collectedPoints);
         if (other.tag =="Finish")
             {
-                if (PlayerPrefs.GetInt(SceneManager.GetActiveScene().name) < tempPoint)
+                if (PlayerPrefs.GetInt(SceneManager.GetActiveScene().name) < collectedPoints)
                 {
                     // Adds only the improvement over the best score. For example, best 3 and new 5
                     // adds 2 to "point".
-                    PlayerPrefs.SetInt("point", PlayerPrefs.GetInt("point") + tempPoint - PlayerPrefs.GetInt(SceneManager.GetActiveScene().name));
-                    PlayerPrefs.SetInt(SceneManager.GetActiveScene().name, tempPoint);
+                    PlayerPrefs.SetInt("point", PlayerPrefs.GetInt("point") + collectedPoints - PlayerPrefs.GetInt(SceneManager.GetActiveScene().name));
+                    PlayerPrefs.SetInt(SceneManager.GetActiveScene().name, collectedPoints);
                 }
             }
             PlayerPrefs.SetInt("canKal", PlayerPrefs.GetInt("canKal") + 1);
